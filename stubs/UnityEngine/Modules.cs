@@ -1,0 +1,24 @@
+// A plain stand-in for the Unity engine: its UI, AI and SceneManagement parts that the scripts call.
+namespace UnityEngine.UI
+{
+    public class Text : Component { public string text; }
+}
+
+namespace UnityEngine.AI
+{
+    // No path finding: the destination is only recorded.
+    public class NavMeshAgent : Component
+    {
+        public Vector3 destination;
+        public void SetDestination(Vector3 target) => destination = target;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    // Takes effect at the next frame, when the host builds the named scene.
+    public static class SceneManager
+    {
+        public static void LoadScene(string name) => Engine.pending = name;
+    }
+}
