@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: objects, components and the frame loop that the game's scripts need, no more.
+// A plain stand-in for the Unity engine: objects, components and the frame loop that the scripts need.
 using System.Reflection;
 
 namespace UnityEngine;
@@ -7,7 +7,7 @@ public class Object
 {
     public virtual string name { get; set; }
 
-    // An active copy of the object and its components; fields that pointed at the original or its parts point at the copy's.
+    // Fields that named the original or its parts name the copy's.
     public static GameObject Instantiate(GameObject original)
     {
         var copy = new GameObject(original.name);
@@ -61,7 +61,6 @@ public class Transform : Component
     public Transform parent;
     public Vector3 localPosition, eulerAngles;
 
-    // Only top-level objects are moved by the scripts: a child keeps its place beside its parent.
     public Vector3 position
     {
         get => parent == null ? localPosition : parent.position + parent.Turn(localPosition);
@@ -71,7 +70,7 @@ public class Transform : Component
     public void Translate(Vector3 v) => position = position + Turn(v);
     public void Rotate(float x, float y, float z) => eulerAngles = eulerAngles + new Vector3(x, y, z);
 
-    // Turns a vector from this object's axes to the world's: pitch about x, then yaw about y.
+    // From this object's axes to the world's: pitch about x, then yaw about y.
     Vector3 Turn(Vector3 v)
     {
         float p = eulerAngles.x * MathF.PI / 180, w = eulerAngles.y * MathF.PI / 180;
@@ -87,7 +86,6 @@ public class MonoBehaviour : Component
     public void InvokeRepeating(string method, float time, float rate) => Engine.invokes.Add(new(this, method, rate) { due = Engine.time + time });
 }
 
-// The engine's own part, driven by the host: scenes, frames and contacts.
 public static class Engine
 {
     internal record Call(MonoBehaviour script, string method, float rate) { public double due; }
@@ -102,7 +100,7 @@ public static class Engine
 
     public static List<GameObject> FindAll(string name) => objects.Where(o => o.activeSelf && o.name == name).ToList();
 
-    // One frame: pending scene load, Start for new scripts, Update, due Invokes, due Destroys, then the frame's input is cleared.
+    // Scene load, Start, Update, due Invokes, due Destroys, then the input is cleared.
     public static void Frame(float dt)
     {
         Time.deltaTime = dt;
@@ -128,7 +126,15 @@ public static class Engine
         Input.Clear();
     }
 
-    // Stands for physics when two colliders meet: each script on either object gets the other's Collider.
+    // What outlasts a scene load is dropped for a fresh run.
+    public static void Reset()
+    {
+        Input.held.Clear();
+        PlayerPrefs.values.Clear();
+        Cursor.visible = true;
+    }
+
+    // Stands for physics: each script on either object gets the other's Collider.
     public static void Touch(GameObject a, GameObject b)
     {
         foreach (var (x, y) in new[] { (a, b), (b, a) })

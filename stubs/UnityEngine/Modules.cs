@@ -6,7 +6,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.AI
 {
-    // No path finding: the destination is only recorded.
     public class NavMeshAgent : Component
     {
         public Vector3 destination;
@@ -16,7 +15,7 @@ namespace UnityEngine.AI
 
 namespace UnityEngine.SceneManagement
 {
-    // Takes effect at the next frame, when the host builds the named scene.
+    // The host builds the scene at the next frame.
     public static class SceneManager
     {
         public static void LoadScene(string name) => Engine.pending = name;

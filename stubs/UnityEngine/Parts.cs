@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: the values, input, settings and components that the game's scripts call.
+// A plain stand-in for the Unity engine: the values, input, settings and components that the scripts call.
 
 namespace UnityEngine;
 
@@ -16,11 +16,11 @@ public static class Time { public static float deltaTime; }
 
 public enum KeyCode { Space, W, S, A, D, LeftShift }
 
-// The host presses, releases and clicks; a press and a click count as "down" in the next frame only.
+// A press and a click count as "down" in the next frame only.
 public static class Input
 {
     public static Dictionary<string, float> axes = new();
-    static HashSet<KeyCode> held = new(), down = new();
+    internal static HashSet<KeyCode> held = new(), down = new();
     static bool click;
     public static void Press(KeyCode k) { held.Add(k); down.Add(k); }
     public static void Release(KeyCode k) => held.Remove(k);
@@ -40,10 +40,9 @@ public static class Random
 
 public static class Cursor { public static bool visible = true; }
 
-// Kept in memory for the run.
 public static class PlayerPrefs
 {
-    static Dictionary<string, int> values = new();
+    internal static Dictionary<string, int> values = new();
     public static int GetInt(string key) => values.GetValueOrDefault(key);
     public static void SetInt(string key, int value) => values[key] = value;
 }
@@ -54,7 +53,7 @@ public class CharacterController : Collider
 {
     public bool isGrounded;
 
-    // Grounded when the move ends on or below the ground plane y = 0, where the object stays.
+    // The ground is the plane y = 0.
     public void Move(Vector3 motion)
     {
         var p = transform.position + motion;
@@ -64,14 +63,12 @@ public class CharacterController : Collider
     }
 }
 
-// No physics: the force is only recorded.
 public class Rigidbody : Component
 {
     public Vector3 force;
     public void AddRelativeForce(Vector3 f) => force = force + f;
 }
 
-// Records each value set, in order.
 public class Animator : Component
 {
     public List<(string name, int value)> integers = new();
@@ -80,7 +77,6 @@ public class Animator : Component
     public void SetTrigger(string name) => triggers.Add(name);
 }
 
-// Sound is a device: each clip is recorded, not played.
 public class AudioSource : Component
 {
     public AudioClip[] played = [];
