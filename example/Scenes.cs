@@ -1,10 +1,10 @@
 using System;
 using UnityEngine;
 using UnityEngine.AI;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-// The engine's part: builds in code each scene that the scripts load, as the scene would hold it,
-// with the scripts' public fields set as the Inspector would.
+// The engine's part: each scene that the scripts load, built in code, public fields set as the Inspector would.
 public static class Scenes
 {
     public static void Build(string name)
@@ -47,6 +47,12 @@ public static class Scenes
         Make<randomEnemy>("spawner").enemy = foe.gameObject;
     }
 
+    public static void Load(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        Run(0.1);
+    }
+
     // Runs frames of 0.1 s for the given time.
     public static void Run(double seconds)
     {
@@ -54,6 +60,10 @@ public static class Scenes
     }
 
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+    public static string Text(string name) => Get<Text>(name).text;
+
+    public static string Scores() => Text("best score") + ", " + Text("your score");
 
     public static int Count(string name) => Engine.FindAll(name).Count;
 
