@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using static Scenes;
 
-// The player's part: one session, printing what a player would see after each step.
+// The player's part: one session.
 Engine.build = Build;
 Load("start");
 Show(0, () => $"scene {Engine.scene}");

@@ -53,7 +53,6 @@ public static class Scenes
         Run(0.1);
     }
 
-    // Runs frames of 0.1 s for the given time.
     public static void Run(double seconds)
     {
         for (int i = 0; i < Math.Round(seconds / 0.1); i++) Engine.Frame(0.1f);

@@ -4,7 +4,7 @@ public class shootin : MonoBehaviour {
     public Animator anim;
 public void elce()
     {
-        // Fired 1.45 seconds after a frame with no click, so the animator receives it repeatedly.
+        // Fired 1.45 seconds after a frame with no click.
         anim.SetTrigger("animParam1");
     }
 	// Use this for initialization
@@ -18,9 +18,9 @@ public void elce()
         {
             anim.SetTrigger("animParam");
         }
-        else
+        else if (!IsInvoking("elce"))
         {
-            // Every frame without a click schedules another delayed trigger.
+            // Schedules a delayed trigger unless one is waiting.
             Invoke("elce",1.45f);
         }
         

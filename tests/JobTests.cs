@@ -112,6 +112,8 @@ public class JobTests
         Assert.Equal(["animParam"], gun.triggers);
         Run(0.1);
         Assert.Equal("animParam1", gun.triggers.Last());
+        Run(1.3);
+        Assert.Single(gun.triggers, "animParam1");
     }
 
     [Fact]

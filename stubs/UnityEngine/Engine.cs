@@ -83,6 +83,7 @@ public class MonoBehaviour : Component
 {
     internal bool started;
     public void Invoke(string method, float time) => InvokeRepeating(method, time, 0);
+    public bool IsInvoking(string method) => Engine.invokes.Any(i => i.script == this && i.method == method);
     public void InvokeRepeating(string method, float time, float rate) => Engine.invokes.Add(new(this, method, rate) { due = Engine.time + time });
 }
 
@@ -100,7 +101,7 @@ public static class Engine
 
     public static List<GameObject> FindAll(string name) => objects.Where(o => o.activeSelf && o.name == name).ToList();
 
-    // Scene load, Start, Update, due Invokes, due Destroys, then the input is cleared.
+    // Scene load, Start, Update, due Invokes, due Destroys, then input cleared.
     public static void Frame(float dt)
     {
         Time.deltaTime = dt;
@@ -126,7 +127,7 @@ public static class Engine
         Input.Clear();
     }
 
-    // What outlasts a scene load is dropped for a fresh run.
+    // Drops what outlasts a scene load, for a fresh run.
     public static void Reset()
     {
         Input.held.Clear();
