@@ -69,17 +69,17 @@ public class movePlayer : MonoBehaviour
         InvokeRepeating("timer",0,1);
         for (int i = 0; i < 10; i++)
         {
-            con();
+            makeCoin();
         }
     }
-    void con ()
+    void makeCoin ()
     {
             // Range with ints excludes the upper bound, so coins land at -50 to 49 on each axis.
             int a = UnityEngine.Random.Range(-50,50);
             int b = UnityEngine.Random.Range(-50,50);
-            GameObject bullet = Instantiate(coin);
-            bullet.name = "coin";
-            bullet.transform.position = new Vector3(a,.7f,b);
+            GameObject newCoin = Instantiate(coin);
+            newCoin.name = "coin";
+            newCoin.transform.position = new Vector3(a,.7f,b);
     }
     public void OnTriggerEnter (Collider other)
     {

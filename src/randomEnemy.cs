@@ -12,9 +12,9 @@ public class randomEnemy : MonoBehaviour
     {
         int a = Random.Range(min,max);
         int b = Random.Range(min,max);
-        GameObject bullet = Instantiate(enemy);
-        bullet.name = "enemy";
-        bullet.transform.position = new Vector3(a,7f,b);    
+        GameObject newEnemy = Instantiate(enemy);
+        newEnemy.name = "enemy";
+        newEnemy.transform.position = new Vector3(a,7f,b);    
     }
     void Start ()
     {
